@@ -47,8 +47,7 @@ namespace GeoSearch.Tests
             string output = Run("London\n");
             await service.StopAsync();
 
-            Assert.Contains("London, United Kingdom\nLondon, Canada\nNew London, United States\nAbout 3 results", output);
-            Assert.True(output.IndexOf("[busy]") < output.IndexOf("[not busy]"), output);
+            Assert.Contains("[busy]\nLondon, United Kingdom\nLondon, Canada\nNew London, United States\nAbout 3 results \n[not busy]\n", output);
         }
 
         [Fact]
