@@ -10,6 +10,7 @@ namespace GeoSearch.Tests
     using System.Windows;
     using System.Windows.Interop;
     using Microsoft.AspNetCore.Builder;
+    using Microsoft.AspNetCore.Http;
     using Xunit;
 
     // Each test runs the program's own start on a thread of its own, with standard input and output redirected.
@@ -41,13 +42,14 @@ namespace GeoSearch.Tests
         public async Task LondonListsEachLondonWithTheCount()
         {
             WebApplication service = GeoNames.Program.Build(new[] { "--urls", "http://127.0.0.1:0", "--Logging:LogLevel:Default=None" });
+            service.Use((context, next) => context.Request.Query["q"] == "a" ? context.Response.WriteAsync("<geonames><totalResultsCount>70000</totalResultsCount></geonames>") : next());
             await service.StartAsync();
             WebRequest.DefaultWebProxy = new WebProxy(service.Urls.First());
 
-            string output = Run("London\n");
+            string output = Run("London\na\n");
             await service.StopAsync();
 
-            Assert.Contains("[busy]\nLondon, United Kingdom\nLondon, Canada\nNew London, United States\nAbout 3 results \n[not busy]\n", output);
+            Assert.Contains("[busy]\nLondon, United Kingdom\nLondon, Canada\nNew London, United States\nAbout 3 results \n[not busy]\n[busy]\nAbout 70000 results \n[not busy]\n", output);
         }
 
         [Fact]

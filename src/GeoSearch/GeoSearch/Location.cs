@@ -7,11 +7,11 @@ namespace GeoSearch
     [XmlRoot("geonames")]
     public class Location
     {
-        private ushort _totalResultsCount;
+        private int _totalResultsCount;
         private List<GeoDetail> _geoDetails;
         private string _style;
 
-        public ushort totalResultsCount
+        public int totalResultsCount
         {
             get { return this._totalResultsCount; }
             set { this._totalResultsCount = value; }
