@@ -32,8 +32,7 @@ namespace GeoSearch
                 XmlSerializer serializer = new XmlSerializer(typeof(Location));
                 try
                 {
-                    var stream = ev.Result;
-                    Location returnLocation = (Location)serializer.Deserialize(stream);
+                    Location returnLocation = (Location)serializer.Deserialize(ev.Result);
                     lstSearchResult.ItemsSource = returnLocation.GeoDetails;
                     lblNoOfRows.Content = string.Format("About {0} results ", returnLocation.totalResultsCount.ToString());
                 }
