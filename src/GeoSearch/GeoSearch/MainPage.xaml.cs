@@ -34,7 +34,7 @@ namespace GeoSearch
                 {
                     Location returnLocation = (Location)serializer.Deserialize(ev.Result);
                     lstSearchResult.ItemsSource = returnLocation.GeoDetails;
-                    lblNoOfRows.Content = string.Format("About {0} results ", returnLocation.totalResultsCount.ToString());
+                    lblNoOfRows.Content = string.Format("About {0} results ", returnLocation.totalResultsCount);
                 }
                 catch (Exception ex)
                 {
