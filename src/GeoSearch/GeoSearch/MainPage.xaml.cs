@@ -52,7 +52,7 @@ namespace GeoSearch
 
         private void txtPlace_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.Key == System.Windows.Input.Key.Enter)
+            if (e.Key == Key.Enter)
             {
                 btnCallService_Click(sender, e);
             }
